@@ -2,12 +2,10 @@ using System;
 using System.IO;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
 using System.Windows.Shapes;
-using SilverlightControlLibrary;
 
 namespace SilverlightOOControlsLibrary
 {
@@ -49,6 +47,7 @@ namespace SilverlightOOControlsLibrary
 
             SetControlReferences();
             SetXamlControlsPropertiesBasedOnClassProperties();
+            _load.Begin();
         }
 
         private void SetXamlControlsPropertiesBasedOnClassProperties()
