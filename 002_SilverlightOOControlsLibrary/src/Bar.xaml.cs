@@ -35,8 +35,12 @@ namespace SilverlightOOControlsLibrary
         {
             // The resource name must match the assembly's default namespace plus the file name, or
             // the stream comes back null.
-            Stream stream = GetType().Assembly.GetManifestResourceStream("SilverlightOOControlsLibrary.Bar.xaml");
-            string xaml = new StreamReader(stream).ReadToEnd();
+            string xaml;
+            using (Stream stream = GetType().Assembly.GetManifestResourceStream("SilverlightOOControlsLibrary.Bar.xaml"))
+            using (StreamReader reader = new StreamReader(stream))
+            {
+                xaml = reader.ReadToEnd();
+            }
 
             // Prefixes every x:Name in the markup with the ID, so several bars on one page get
             // distinct element names. With ID "q1", Name="bar" becomes Name="q1_bar". Changing ID
